@@ -1,0 +1,9 @@
+/// <summary>
+/// Underlying values follow declaration order, starting at zero with UNKNOWN.
+/// </summary>
+public enum AdGender
+{
+    UNKNOWN, 
+    MALE, 
+    FEMALE, 
+}

@@ -1,0 +1,32 @@
+using UnityEngine;
+using System.Collections;
+
+public class chartboostshow : MonoBehaviour {
+
+	// Use this for initialization
+	private GUITexture guiTextureRef;
+	bool goout;
+	void  Awake() {
+		guiTextureRef = GetComponent<GUITexture>();
+	}
+	
+	void Start () {
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		if (Input.GetMouseButtonUp(0) && guiTextureRef.HitTest(Input.mousePosition)){
+			CBShowAd.myShowAd();
+			// The exit call starts 1.5 seconds after the tap, then repeats every frame because
+			// goout never resets.
+			StartCoroutine(waitfortrue(1.5f));
+		}
+		if (goout){
+			CBShowAd.myexitShowAd();
+		}
+	}
+	IEnumerator waitfortrue(float timeDelay){
+		yield return new WaitForSeconds (timeDelay);
+		goout = true;
+	}
+}

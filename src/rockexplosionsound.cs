@@ -1,0 +1,23 @@
+using UnityEngine;
+/// <summary>
+/// Plays both clips at once, then removes the sources after five seconds.
+/// </summary>
+public class rockexplosionsound : MonoBehaviour {
+	public AudioClip sound_explosion;
+	public AudioClip sound_after_explosion;
+	AudioSource so_explosion;
+	AudioSource so_after_explosion;
+	void Start () {
+		so_explosion = (AudioSource)gameObject.AddComponent("AudioSource");
+		so_explosion.clip = sound_explosion; 
+		
+		so_after_explosion = (AudioSource)gameObject.AddComponent("AudioSource");
+		so_after_explosion.clip = sound_after_explosion;
+		so_explosion.Play();
+		so_after_explosion.Play();
+		Destroy(so_explosion,5);
+		Destroy(so_after_explosion,5);
+
+
+	}
+}
