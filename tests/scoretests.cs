@@ -5,21 +5,26 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 public class scoretests {
-	static GUIText best(int last, int highest) {
+	static string shown(int last, int best) {
+		File.Delete("playerprefs.txt");
 		PlayerPrefs.SetInt("lastscore", last);
-		PlayerPrefs.SetInt("highestscore", highest);
-		var g = new GameObject("highestscore");
-		var text = g.AddComponent<GUIText>();
-		g.AddComponent<highestscore>();
-		Engine.step();
-		return text;
+		PlayerPrefs.SetInt("highestscore", best);
+		play.load("scoremenu");
+		Assert.Equal(last.ToString(), GameObject.Find("lastscore").GetComponent<GUIText>().text);
+		return GameObject.Find("highestscore").GetComponent<GUIText>().text;
 	}
 
 	[Fact]
 	public void a_higher_last_score_becomes_the_best_and_is_saved() {
-		Assert.Equal("12", best(12, 7).text);
+		Assert.Equal("12", shown(12, 7));
 		Assert.Equal(12, PlayerPrefs.GetInt("highestscore"));
 		Assert.Contains("highestscore=12", File.ReadAllText("playerprefs.txt"));
-		Assert.Equal("12", best(5, 12).text);
+	}
+
+	[Fact]
+	public void a_lower_or_equal_last_score_keeps_the_best_unsaved() {
+		Assert.Equal("12", shown(5, 12));
+		Assert.Equal("12", shown(12, 12));
+		Assert.False(File.Exists("playerprefs.txt"));
 	}
 }
