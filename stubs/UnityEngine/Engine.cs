@@ -131,7 +131,7 @@ public static class Time {
 	public static float timeScale = 1, deltaTime, time, timeSinceLevelLoad, realtimeSinceStartup;
 }
 
-public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+public enum TouchPhase { Began, Stationary, Ended }
 
 public struct Touch {
 	public Vector2 position;
