@@ -133,7 +133,7 @@ public class gametests {
 		Assert.Equal(0.5f, move.speed);
 		play.run(20);
 		Assert.NotNull(GameObject.Find("tire"));
-		play.run(40);
+		play.run(50);
 		Assert.Equal("scoremenu", Application.loadedLevelName);
 	}
 

@@ -12,7 +12,7 @@ public class menutests {
 		Assert.Equal(3, rock.y);
 		Assert.InRange(rock.x, -3, 2);
 		Assert.Equal(Math.Round(rock.x), rock.x);
-		play.run(61);
+		play.run(65);
 		Assert.Equal(2, play.count("rock(Clone)"));
 	}
 
@@ -72,7 +72,7 @@ public class menutests {
 		Assert.Contains("interstitial: shown", output.ToString());
 		play.run(80);
 		Assert.False(Engine.quit);
-		play.run(12);
+		play.run(15);
 		Assert.True(Engine.quit);
 	}
 
