@@ -25,7 +25,7 @@ public struct Quaternion {
 
 public struct Color {
 	public float r, g, b, a;
-	public Color(float r, float g, float b, float a = 1) { this.r = r; this.g = g; this.b = b; this.a = a; }
+	public Color(float r, float g, float b) { this.r = r; this.g = g; this.b = b; a = 1; }
 	public static Color white => new Color(1, 1, 1);
 }
 
