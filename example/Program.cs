@@ -23,7 +23,7 @@ while (!Engine.quit && (line = Console.ReadLine()) != null) {
 		Input.press(at.Value);
 		frames(1);
 		if (words[0] == "tap") {
-			Input.lift();
+			Input.liftlast();
 			frames(1);
 		}
 	} else if (words[0] == "lift") {

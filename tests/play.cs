@@ -40,7 +40,7 @@ static class play {
 
 	public static void tap(string target) {
 		press(target);
-		Input.lift();
+		Input.liftlast();
 		Engine.step();
 	}
 

@@ -154,6 +154,11 @@ public static class Input {
 		set(TouchPhase.Ended);
 	}
 
+	// A tap's finger, the last one down, lifts alone.
+	public static void liftlast() {
+		fingers[fingers.Count - 1] = new Touch { position = fingers[fingers.Count - 1].position, phase = TouchPhase.Ended };
+	}
+
 	internal static void advance() {
 		fingers.RemoveAll(t => t.phase == TouchPhase.Ended);
 		set(TouchPhase.Stationary);
