@@ -17,11 +17,11 @@ public class chartboostshow : MonoBehaviour {
 	void Update () {
 		if (Input.GetMouseButtonUp(0) && guiTextureRef.HitTest(Input.mousePosition)){
 			CBShowAd.myShowAd();
-			// The exit call starts 1.5 seconds after the tap, then repeats every frame because
-			// goout never resets.
+			// The exit call comes 1.5 seconds after the tap.
 			StartCoroutine(waitfortrue(1.5f));
 		}
 		if (goout){
+			goout = false;
 			CBShowAd.myexitShowAd();
 		}
 	}

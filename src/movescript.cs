@@ -195,10 +195,12 @@ public class movescript : MonoBehaviour {
 					breaking = false;
 				}
 				if (c_jump.HitTest(touch.position) && touch.phase == TouchPhase.Began){
-					// The jump touch is saved so its release can be checked after the loop, even
-					// if other fingers are down.
+					// The jump touch is saved, and kept current while it stays on the button, so its
+					// release can be checked after the loop, even if other fingers are down.
 					fingeronjump = touch;
 					jumping = true;
+				}else if (c_jump.HitTest(touch.position)){
+					fingeronjump = touch;
 				}
 			//------------------------
 			//<<<<<<<<<<<<<<<<<<<<<<
@@ -351,6 +353,7 @@ if (nosbox < 100 && speed < nosspeed){nosbox = nosbox + 0.03f;}
 		//delete othersmokes
 		if (jumprotate && newsmokeout && exist_othersmokes && exist_smoke){
 			exist_othersmokes = false;
+			exist_smoke = false;
 			StartCoroutine(fadetodestroy(0, newsmokeout));
 		}
 		if (jumprotate && newsmokein && exist_othersmokes && exist_smoke){

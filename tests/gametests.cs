@@ -121,6 +121,14 @@ public class gametests {
 		play.run(60);
 		Assert.Equal(-1.8f, tire.transform.position.y, 2);
 		Assert.Equal(move.speed * move.normalrotate, turn(), 1);
+		// A tap in the air while the gas is held brings no jump on landing.
+		move.speed = 2.5f;
+		play.press("c_right");
+		play.tap("c_jump");
+		play.run(12);
+		play.tap("c_jump");
+		play.run(40);
+		Assert.Equal(-1.8f, tire.transform.position.y, 2);
 	}
 
 	[Fact]

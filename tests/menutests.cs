@@ -74,6 +74,10 @@ public class menutests {
 		Assert.False(Engine.quit);
 		play.run(15);
 		Assert.True(Engine.quit);
+		// Where quitting leaves the game running, a second tap's ad stays up.
+		Engine.quit = false;
+		play.tap("exit");
+		Assert.False(Engine.quit);
 	}
 
 	[Fact]
