@@ -4,7 +4,7 @@ public class GUItextresizer : MonoBehaviour
 {
     public const float BASE_WIDTH = 800;
     public const float BASE_HEIGHT = 600;
-    private GUIText _guiTextureRef;
+    private GUIText _guiTextRef;
     private float _baseHeightInverted;
     private float _originalPixelInsetWidth;
     private float _originalPixelInsetHeight;
@@ -15,7 +15,7 @@ public class GUItextresizer : MonoBehaviour
 
     protected void Awake()
     {
-        this._guiTextureRef = GetComponent<GUIText>();
+        this._guiTextRef = GetComponent<GUIText>();
     }
 
     protected void Start()
@@ -23,9 +23,9 @@ public class GUItextresizer : MonoBehaviour
         this._baseHeightInverted = 1 / BASE_HEIGHT; // Done to avoid costly division at resize time
         // Base values are captured once, so scaling always starts from the design values and does
         // not compound each frame.
-        fontsize = this._guiTextureRef.fontSize;
-        pos_x = this._guiTextureRef.pixelOffset.x;
-        pos_y = this._guiTextureRef.pixelOffset.y;
+        fontsize = this._guiTextRef.fontSize;
+        pos_x = this._guiTextRef.pixelOffset.x;
+        pos_y = this._guiTextRef.pixelOffset.y;
     
     }
     void Update()
@@ -33,11 +33,9 @@ public class GUItextresizer : MonoBehaviour
         // Calcualte diference betweewn actual height and base width
         float scl = Screen.height * _baseHeightInverted;
         // Font size must be an integer: 20 at 600 px stays 20, at 900 px becomes 30.
-        int savesizefont = Mathf.RoundToInt(fontsize*scl);
-        
-        this._guiTextureRef.fontSize = savesizefont;
+        this._guiTextRef.fontSize = Mathf.RoundToInt(fontsize*scl);
         // Resize sprite to match size calcualted from it's actual width
-        this._guiTextureRef.pixelOffset = new
+        this._guiTextRef.pixelOffset = new
         Vector2(pos_x * scl, pos_y * scl);
 
     }
