@@ -14,8 +14,7 @@ public class creatEvrySeconds : MonoBehaviour {
         // WaitForSeconds uses scaled time, so a paused game spawns nothing.
         yield return new WaitForSeconds(1.5f);
         while (true){
-            Transform player_p = player.transform;
-            player_x = player_p.position.x;
+            player_x = player.transform.position.x;
             // Player x is sampled before the wait, speed after it.
             yield return new WaitForSeconds(timeDelay);
             // Spawns 1.5 to 4.5 times speed ahead: x 10 at speed 4 gives x 16 to 28.

@@ -6,7 +6,7 @@ public class landscript : MonoBehaviour {
     float tire_x;
     float land_x;
     float land_width;
-    bool thistrue = true;
+    bool canspawnnext = true;
 
     // Use this for initialization
     void Start () {
@@ -16,16 +16,15 @@ public class landscript : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        Transform tire_position = tire.transform;
-        tire_x = tire_position.position.x;
+        tire_x = tire.transform.position.x;
         land_x = transform.position.x;
         land_width = gameObject.renderer.bounds.size.x;
         
         // Piece at x 20, width 1: the next piece spawns once the tire passes x 10. The flag is
         // cleared first, so each piece spawns its successor at most once.
-        if (tire_x > land_x - land_width * 10 && thistrue)
+        if (tire_x > land_x - land_width * 10 && canspawnnext)
         {
-            thistrue = false;
+            canspawnnext = false;
             do_ins();
             
         }
@@ -42,7 +41,7 @@ public class landscript : MonoBehaviour {
     {
         // Matches only the exact name rock(Clone), and only pieces that already spawned their
         // successor, so the ground chain continues.
-        if (other.gameObject.transform.name == "rock(Clone)" && !thistrue)
+        if (other.gameObject.transform.name == "rock(Clone)" && !canspawnnext)
         {
             do_inspartland(partland_prefabs);
             Destroy(this.gameObject);
