@@ -36,8 +36,7 @@ public class GUIchange : MonoBehaviour
             if ((colors < 1) && (!changecolor))
             {
                 colors = colors + 0.03f;
-                Color gelb = new Color(colors, colors, colors);
-                guiTexture.color = gelb;
+                guiTexture.color = new Color(colors, colors, colors);
             } else
             {
                 // From 0.5, steps of 0.03 pass 1 after 17 physics steps. The flag then latches
@@ -51,8 +50,7 @@ public class GUIchange : MonoBehaviour
                 if (colors > 0.5f)
                 {
                     colors = colors - 0.03f;
-                    Color gelb = new Color(colors, colors, colors);
-                    guiTexture.color = gelb;
+                    guiTexture.color = new Color(colors, colors, colors);
                 }
             }
         }
@@ -66,8 +64,7 @@ public class GUIchange : MonoBehaviour
             if ((colors < 1) && (changecolor))
             {
                 colors = colors + 0.03f;
-                Color gelb = new Color(colors, colors, colors);
-                guiTexture.color = gelb;
+                guiTexture.color = new Color(colors, colors, colors);
             }
             else
             {
@@ -80,8 +77,7 @@ public class GUIchange : MonoBehaviour
                 if (colors > 0.5f)
                 {
                     colors = colors - 0.03f;
-                    Color gelb = new Color(colors, colors, colors);
-                    guiTexture.color = gelb;
+                    guiTexture.color = new Color(colors, colors, colors);
                 }
             }
         }
