@@ -69,8 +69,8 @@ public class rockmovement : MonoBehaviour
 	}
 	void do_insrock()
 	{
-		Transform exp = Instantiate(explosion_prefabs, new Vector3(transform.position.x, transform.position.y, -5), Quaternion.identity) as Transform; 
-		exp.localScale = new Vector3(0.6f, 0.6f, 1);
+		Transform newexplosion = Instantiate(explosion_prefabs, new Vector3(transform.position.x, transform.position.y, -5), Quaternion.identity) as Transform; 
+		newexplosion.localScale = new Vector3(0.6f, 0.6f, 1);
 		for(int i=0;i<4;i++)
 		{
 		Instantiate(partrock_prefabs, new Vector3(transform.position.x, transform.position.y, -3), Quaternion.identity);

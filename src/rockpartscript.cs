@@ -17,9 +17,9 @@ public class rockpartscript : MonoBehaviour {
 	void Start () {
 		
 		// Each axis is scaled separately between 0.1 and 0.3, so fragments differ in shape.
-		float a=Random.Range(0.1f,0.3f);	
-		float b=Random.Range(0.1f,0.3f);
-		transform.localScale = new Vector3(a, b, 1);
+		float randomx=Random.Range(0.1f,0.3f);	
+		float randomy=Random.Range(0.1f,0.3f);
+		transform.localScale = new Vector3(randomx, randomy, 1);
 		speed = Random.Range(random_speed_min, random_speed_max);
 		randomdirect = Random.Range(random_direct_min, random_direct_max);
 		transform.Rotate(0,0,randomdirect);

@@ -8,9 +8,9 @@ public class smallexplosion : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-		float a=Random.Range(0.4f,0.8f);	
-		float b=Random.Range(0.4f,0.8f);
-		transform.localScale = new Vector3(a, b, 1);
+		float randomx=Random.Range(0.4f,0.8f);	
+		float randomy=Random.Range(0.4f,0.8f);
+		transform.localScale = new Vector3(randomx, randomy, 1);
 		StartCoroutine(fadetodestroy( 0,gameObject));
 	}
 	
