@@ -75,9 +75,9 @@ public class GUIresume : MonoBehaviour {
 	}
 	//new instantiate GUI fading
 	GUIText do_ins(Transform insobject , float pos_x , float pos_y){
-		var anewform = Instantiate(insobject, new Vector3(pos_x, pos_y,insobject.transform.position.z) , Quaternion.identity) as Transform;
-		anewform.name = insobject.transform.name;
-		return anewform.gameObject.GetComponent<GUIText>();
+		var newobject = Instantiate(insobject, new Vector3(pos_x, pos_y,insobject.transform.position.z) , Quaternion.identity) as Transform;
+		newobject.name = insobject.transform.name;
+		return newobject.gameObject.GetComponent<GUIText>();
 	}
 
 }

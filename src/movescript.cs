@@ -85,7 +85,7 @@ public class movescript : MonoBehaviour {
 	private GUIText scoretext;
 	private int score;
 	private bool isnosstart;
-	private bool issuf;
+	private bool isspeedupfast;
 	//------
 
 	//talk
@@ -250,8 +250,8 @@ if (nosbox < 100 && speed < nosspeed){nosbox = nosbox + 0.03f;}
 			rotatespeed = gazrotate;
 			speed += gazspeedpluse;
 			//add 2 talk
-			if (!issuf){
-				issuf = true;
+			if (!isspeedupfast){
+				isspeedupfast = true;
 				so_speedupfast.Play();
 				so_break.volume = 0.6f;
 				so_break.Play();
@@ -267,7 +267,7 @@ if (nosbox < 100 && speed < nosspeed){nosbox = nosbox + 0.03f;}
 				}
 			}
 		}else{
-			issuf = false;
+			isspeedupfast = false;
 			//remove 2 sound
 			if (so_speedup.isPlaying ){
 				so_speedup.Stop();
@@ -286,7 +286,7 @@ if (nosbox < 100 && speed < nosspeed){nosbox = nosbox + 0.03f;}
 		}else{
 
 			// While the speed-up sound is active, brake audio is kept playing.
-			if (so_break.isPlaying && !issuf){
+			if (so_break.isPlaying && !isspeedupfast){
 				so_break.Stop();
 			}
 			mustbreaking = false;
@@ -460,9 +460,9 @@ if (nosbox < 100 && speed < nosspeed){nosbox = nosbox + 0.03f;}
 
 	//new instantite particle
 	GameObject do_ins(Transform insobject, float pos_x , float pos_y){
-		var anewform = Instantiate(insobject, new Vector3(pos_x, pos_y,-3) , Quaternion.identity) as Transform;
-		anewform.name = insobject.transform.name;
-		return anewform.gameObject;
+		var newobject = Instantiate(insobject, new Vector3(pos_x, pos_y,-3) , Quaternion.identity) as Transform;
+		newobject.name = insobject.transform.name;
+		return newobject.gameObject;
 	}
 	//new destroy part
 	IEnumerator fadetodestroy(float timeDelay, GameObject theobject){
